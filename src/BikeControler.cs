@@ -199,13 +199,13 @@ public class BikeControler : MonoBehaviour
 		GameOverScrip.state = GameOverScrip.GAME_READY;
 		if (MotoState.itemNitro && !MotoState.checkFirstPlay)
 		{
-			c_hp = (int)c_hp*1.15f;
+			c_nitroPercent = (int)c_nitroPercent *1.15f;
 			MotoState.itemNitro = false;
 
 		}
 		if (MotoState.itemBlood && !MotoState.checkFirstPlay)
 		{
-			c_nitroPercent = (int)c_nitroPercent *1.15f;
+			c_hp = (int)c_hp*1.15f;
 			MotoState.itemBlood = false;
 		}
 		hp = c_hp;
@@ -259,8 +259,9 @@ public class BikeControler : MonoBehaviour
 			useNitro = false;
 			tangtoc = 3;
 		}
-		// First-run tutorial: stateGuide moves 0 to 1 after 1 second, 1 to 2 on the first nitro
-		// press, 2 to 3 after 2 seconds, 3 to 4 after 4 more; 5 and 6 are set by ButtonGun.
+		// First-run tutorial: stateGuide moves 0 to 1 after 1 second and stops time, 1 to 2 on the
+		// first nitro press, 2 to 3 after 2 seconds, 3 to 4 and 4 to 5 after 4 more each, stopping
+		// time again for the gun press; 6 is set by ButtonGun.
 		if (GameOverScrip.state == GameOverScrip.GAME_PLAY && MotoState.checkFirstPlay)
 		{
             // In the tutorial ButtonNitro can run twice per frame, here and in the play block
@@ -277,6 +278,8 @@ public class BikeControler : MonoBehaviour
 				{		
 					timeGuide = 0;
 					stateGuide = 1;
+					Time.timeScale = 0;
+					GetComponent<Rigidbody>().isKinematic = true;
 					
 		
 				}
@@ -310,6 +313,12 @@ public class BikeControler : MonoBehaviour
 			{
 				taptostart.SetActive(false);
 				timeGuide += Time.deltaTime;
+				if (timeGuide >= 4)
+				{
+					timeGuide = 0;
+					stateGuide = 5;
+					Time.timeScale = 0;
+				}
 			}
 			if (stateGuide == 6)
 			{
@@ -322,7 +331,7 @@ public class BikeControler : MonoBehaviour
 				{
 					GameOverScrip.state = GameOverScrip.GAME_GUIDe;
 					MotoState.checkFirstPlay = false;
-					ES2.Save(MotoState.checkFirstPlay, "checkfirstplay?encrypt=true&password=ES2_PASSWORD_PLACEHOLDER");
+					ES2.Save(MotoState.checkFirstPlay, "checkfirstplay?encrypt=true&password=PLACEHOLDER_PASSWORD");
                     MotoState.NameScreen = "gameplay";
                     AutoFade.LoadLevel("Loading",0.5f,0.5f,Color.black);
 				}

@@ -625,7 +625,7 @@ public class MotorEnemyScrip : MonoBehaviour
     {
         if (hit.gameObject.tag == "phamvitatancong" && VukhiControl.Attack && !isDead)
         {
-			if (((BikeControler)mainTarget.GetComponent("BikeControler")).attackMotor){
+			if (((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).attackMotor){
 				positionDead = transform.position;
 				// Clearing Attack means one swing deals damage to only one bike.
 				VukhiControl.Attack = false;
@@ -645,7 +645,7 @@ public class MotorEnemyScrip : MonoBehaviour
 					if (MotoState.check_sound){
 						GetComponent<AudioSource>().PlayOneShot(sound_DeadByStick);
 					}
-					((BikeControler)mainTarget.GetComponent("BikeControler")).attackMotor=false;
+					((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).attackMotor=false;
 					isDead = true;
 					MotoState.kill++;
 					((CoinInfo)GameObject.Find("CoinInfo").GetComponent("CoinInfo")).AddHit();

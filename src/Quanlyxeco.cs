@@ -72,9 +72,8 @@ public class Quanlyxeco : MonoBehaviour {
 			if (demxe == transform.childCount) { // tao lai xe
 				for (int z = 0; z < transform.childCount; z++) {
 					transform.GetChild (z).gameObject.SetActive (true);
-                    // The offset is a float, so a receiver declared with an int parameter, as
-                    // TankScrip.SetVitri is, gets no matching call.
-                    transform.GetChild(z).gameObject.SendMessage("SetVitri", vitricong + GameObject.Find("Motorcycle").GetComponent<BikeControler>().transform.position.z);
+                    // The offset is sent as the int that every SetVitri receiver takes.
+                    transform.GetChild(z).gameObject.SendMessage("SetVitri", (int)(vitricong + GameObject.Find("Motorcycle").GetComponent<BikeControler>().transform.position.z));
                     transform.GetChild (z).gameObject.SetActive (false);
 				}
 			}

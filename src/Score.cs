@@ -41,6 +41,7 @@ public class Score : MonoBehaviour {
 	void Update () {
 		vitrisau = moto.GetComponent<Transform> ().transform.position.z;
 		if (score > MotoState.distance && !MotoState.checkFirstPlay && GameOverScrip.state != GameOverScrip.GAME_GUIDe) {
+			MotoState.distance = score;
 		}
 		if (taptoPlay.activeSelf) {
 			GameObject.Find("Diem").GetComponent<dfLabel>().Text = "0";
