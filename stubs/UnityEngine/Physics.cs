@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics (UnityEngine): rigidbodies moved by their velocity, box colliders
 // that ignore rotation, raycasts, and the trigger and collision messages. No gravity and no
-// collision response.
+// collision response, but for the ground: a falling body stops on a solid static box.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,6 +141,7 @@ namespace UnityEngine
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
+				if (v.y < 0) v.y = Land(rb, v.y);
 				rb.transform.position += v;
 			}
 			List<Collider> live = Live();
@@ -170,6 +171,29 @@ namespace UnityEngine
 			touching.Clear();
 			touching.UnionWith(now);
 			foreach (Action m in messages) m();
+		}
+
+		/// <summary>
+		/// The ground: a body's solid box that would sink into the top of a solid box without a
+		/// rigidbody stops on it, and its fall speed is lost.
+		/// </summary>
+		static float Land(Rigidbody rb, float dy)
+		{
+			foreach (Collider own in rb.gameObject.components.OfType<Collider>().Where(c => c.enabled && !c.isTrigger && !c.destroyed).ToList())
+			{
+				var (min, max) = own.Bounds;
+				foreach (Collider ground in Live())
+				{
+					if (ground.isTrigger || ground.attachedRigidbody != null || ignored.Contains((own, ground))) continue;
+					var (gmin, gmax) = ground.Bounds;
+					if (min.x < gmax.x && gmin.x < max.x && min.z < gmax.z && gmin.z < max.z && min.y >= gmax.y - 1e-4f && min.y + dy < gmax.y)
+					{
+						dy = gmax.y - min.y;
+						rb.velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
+					}
+				}
+			}
+			return dy;
 		}
 
 		static void Tell(Collider a, Collider b, string message, bool trigger)
