@@ -202,6 +202,13 @@ public static partial class Scenes
 			b.bullet = bullet; b.chetObject = dead;
 			b.GameOver = over; b.bg_bicanhsatbat = caught; b.taptostart = tap; b.hienthi = weapon; b.SpeedSlider = slider;
 		}
+		// ButtonNitro is bound to the bikes' OnButtonDown and OnButtonUp, which hold the boost.
+		foreach (GameObject m in bikes)
+			foreach (string e in new[] { "MouseDown", "MouseUp" })
+			{
+				var bind = GameObject.Find("ButtonNitro").AddComponent<dfEventBinding>();
+				bind.EventName = e; bind.Target = m.transform; bind.MethodName = e == "MouseDown" ? "OnButtonDown" : "OnButtonUp";
+			}
 		follow.moto1 = score.moto1 = gauge.moto1 = meter.moto1 = bikes[0];
 		follow.moto2 = score.moto2 = gauge.moto2 = meter.moto2 = bikes[1];
 		follow.moto3 = score.moto3 = gauge.moto3 = meter.moto3 = bikes[2];

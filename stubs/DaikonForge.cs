@@ -1,5 +1,5 @@
 // Stand-in for the Daikon Forge GUI package: the controls the scripts use, their mouse and touch
-// events bubbling up the hierarchy, the tabstrip's tab selection, and dfTweenComponent<T>, the
+// events bubbling up the hierarchy, event bindings, the tabstrip's tab selection, and dfTweenComponent<T>, the
 // base of the game's tweens. Nothing is drawn; the controls keep their values.
 using System;
 using System.Reflection;
@@ -41,7 +41,17 @@ public class dfControl : MonoBehaviour
 		if (!IsEnabled || !gameObject.activeInHierarchy) return;
 		for (Transform t = transform; t != null; t = t.parent)
 			EngineDriver.SendEvent(t.gameObject, handler, this, args);
+		foreach (dfEventBinding binding in gameObject.GetComponents<dfEventBinding>())
+			if ("On" + binding.EventName == handler && binding.Target != null) binding.Target.gameObject.SendMessage(binding.MethodName);
 	}
+}
+
+/// <summary>Calls a method of the target's object, with no argument, when the control on this object raises the event (e.g. "MouseDown").</summary>
+public class dfEventBinding : MonoBehaviour
+{
+	public string EventName;
+	public Component Target;
+	public string MethodName;
 }
 
 public class dfLabel : dfControl
