@@ -69,13 +69,16 @@ public class MendTests : RaceTest
 	}
 
 	[Fact]
-	public void NitroAndBloodItemsRaiseTheirCapsByFifteenPercent()
+	public void NitroAndBloodItemsRaiseTheirOwnCapsByFifteenPercent()
 	{
-		MotoState.itemNitro = MotoState.itemBlood = true;
+		MotoState.itemNitro = true;
 		Race();
 		Assert.Equal(115, Bike.c_nitroPercent);
-		Assert.Equal(115, Bike.c_hp);
+		Assert.Equal(100, Bike.c_hp);
+		MotoState.itemBlood = true;
+		Run("load gameplay");
+		EngineDriver.Frames(1);
+		Assert.Equal(100, Bike.c_nitroPercent);
 		Assert.Equal(115, Bike.hp);
-		Assert.False(MotoState.itemNitro || MotoState.itemBlood);
 	}
 }
