@@ -126,11 +126,14 @@ public class EndTests : RaceTest
 	}
 
 	[Fact]
-	public void ABarrierCostsThirtyHp()
+	public void ABarrierCostsThirtyHpAndAHumerEndsTheRun()
 	{
 		Race();
 		Seconds(12);
 		Assert.Equal(70, Bike.hp);
+		Spawn(3, At.x, 3).GetComponent<TaxiScrip>().velocity_x = 0;
+		EngineDriver.Frames(3);
+		Assert.Equal(GameOverScrip.GAME_OVER, GameOverScrip.state);
 	}
 
 	[Fact]
