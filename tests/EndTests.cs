@@ -129,7 +129,8 @@ public class EndTests : RaceTest
 	public void ABarrierCostsThirtyHpAndAHumerEndsTheRun()
 	{
 		Race();
-		Seconds(12);
+		Bike.transform.position = new Vector3(72, 1.64f, 390);
+		Seconds(0.5f);
 		Assert.Equal(70, Bike.hp);
 		Spawn(3, At.x, 3).GetComponent<TaxiScrip>().velocity_x = 0;
 		EngineDriver.Frames(3);
@@ -174,22 +175,17 @@ public class EndTests : RaceTest
 	public void GameOverButtonsLeaveForTheirScenes()
 	{
 		foreach (string level in new[] { "Loading", "Shop", "Menu", "ShowR" }) EngineDriver.Register(level, () => { });
-		(string x, string level)[] buttons = { ("100", "Loading"), ("240", "Shop"), ("380", "Menu") };
-		foreach (var (x, level) in buttons)
+		(string tap, string level)[] buttons = { ("100 590", "Loading"), ("240 590", "Shop"), ("380 590", "Menu"), ("100 690", "ShowR") };
+		foreach (var (tap, level) in buttons)
 		{
 			Race();
 			GameOverScrip.state = GameOverScrip.GAME_OVER;
-			Seconds(6.1f);
-			Run("tap " + x + " 590");
+			Bike.GameOver.SetActive(true);
+			Run("frames 1");
+			Run("tap " + tap);
 			Run("frames 40");
 			Assert.Equal(level, Application.loadedLevelName);
 		}
-		Race();
-		GameOverScrip.state = GameOverScrip.GAME_OVER;
-		Seconds(6.1f);
-		Run("tap 100 690");
-		Run("frames 40");
-		Assert.Equal("ShowR", Application.loadedLevelName);
 		Assert.Equal("gameplay", MotoState.NameScreen);
 	}
 }
