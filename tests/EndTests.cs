@@ -126,7 +126,7 @@ public class EndTests : RaceTest
 	}
 
 	[Fact]
-	public void ABarrierCostsThirtyHpAndAHumerEndsTheRun()
+	public void ABarrierCostsThirtyHpAndAHumerOrAFallEndsTheRun()
 	{
 		Race();
 		Bike.transform.position = new Vector3(72, 1.64f, 390);
@@ -134,6 +134,10 @@ public class EndTests : RaceTest
 		Assert.Equal(70, Bike.hp);
 		Spawn(3, At.x, 3).GetComponent<TaxiScrip>().velocity_x = 0;
 		EngineDriver.Frames(3);
+		Assert.Equal(GameOverScrip.GAME_OVER, GameOverScrip.state);
+		Race();
+		Find<MapControl>("Camera").map1.GetComponentInChildren<BoxCollider>().enabled = false;
+		Seconds(1);
 		Assert.Equal(GameOverScrip.GAME_OVER, GameOverScrip.state);
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics (UnityEngine): rigidbodies moved by their velocity, box colliders
-// that ignore rotation, raycasts, and the trigger and collision messages. No gravity and no
-// collision response, but for the ground: a falling body stops on a solid static box.
+// that ignore rotation, raycasts, and the trigger and collision messages. Gravity, and no
+// collision response but for the ground: a falling body stops on a solid static box.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,12 +131,13 @@ namespace UnityEngine
 			return amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z;
 		}
 
-		/// <summary>One physics step: move the bodies, then send the trigger and collision messages.</summary>
+		/// <summary>One physics step: pull the bodies down, move them, then send the trigger and collision messages.</summary>
 		internal static void Step(float dt)
 		{
 			foreach (Rigidbody rb in Scene.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
 			{
 				if (rb.isKinematic || rb.destroyed) continue;
+				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) == 0) rb.velocity += new Vector3(0, -9.81f * dt, 0);
 				Vector3 v = rb.velocity * dt;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
