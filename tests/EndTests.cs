@@ -69,9 +69,13 @@ public class PauseTests : RaceTest
 		Assert.Contains("ad LoadAd mid", Services.Requests);
 		Seconds(1);
 		Run("send NewPauseControl RestartBut");
-		Run("frames 40");
+		Run("frames 70");
 		Assert.Equal(GameOverScrip.GAME_READY, GameOverScrip.state);
 		Assert.True(At.z < 20);
+		EngineDriver.Register("Menu", () => { });
+		Run("send NewPauseControl YesBut");
+		Run("frames 40");
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -191,5 +195,12 @@ public class EndTests : RaceTest
 			Assert.Equal(level, Application.loadedLevelName);
 		}
 		Assert.Equal("gameplay", MotoState.NameScreen);
+		Race();
+		GameOverScrip.state = GameOverScrip.GAME_OVER;
+		Bike.GameOver.SetActive(true);
+		Run("frames 1");
+		Run("tap 240 690");
+		Run("frames 40");
+		Assert.Equal(GameOverScrip.GAME_READY, GameOverScrip.state);
 	}
 }
