@@ -115,7 +115,7 @@ public static partial class Scenes
 		var eventGUI = events.AddComponent<EventGUI>();
 		Control<dfButton>("ButtonPause", events);
 		Control<dfButton>("ButtonGun", events);
-		Control<dfButton>("ButtonNitro", events);
+		GameObject nitroControl = Control<dfButton>("ButtonNitro", events).gameObject;
 
 		// Pause
 		GameObject pauseView = Obj("pauseView"), menuView = Obj("menuView");
@@ -206,7 +206,7 @@ public static partial class Scenes
 		foreach (GameObject m in bikes)
 			foreach (string e in new[] { "MouseDown", "MouseUp" })
 			{
-				var bind = GameObject.Find("ButtonNitro").AddComponent<dfEventBinding>();
+				var bind = nitroControl.AddComponent<dfEventBinding>();
 				bind.EventName = e; bind.Target = m.transform; bind.MethodName = e == "MouseDown" ? "OnButtonDown" : "OnButtonUp";
 			}
 		follow.moto1 = score.moto1 = gauge.moto1 = meter.moto1 = bikes[0];
