@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics (UnityEngine): rigidbodies moved by their velocity, box colliders
-// that ignore rotation, raycasts, and the trigger and collision messages. No gravity and no
-// collision response.
+// that ignore rotation, raycasts, and the trigger and collision messages. Gravity, and no
+// collision response but for the ground: a falling body stops on a solid static box.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,16 +131,18 @@ namespace UnityEngine
 			return amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z;
 		}
 
-		/// <summary>One physics step: move the bodies, then send the trigger and collision messages.</summary>
+		/// <summary>One physics step: pull the bodies down, move them, then send the trigger and collision messages.</summary>
 		internal static void Step(float dt)
 		{
 			foreach (Rigidbody rb in Scene.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
 			{
 				if (rb.isKinematic || rb.destroyed) continue;
+				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) == 0) rb.velocity += new Vector3(0, -9.81f * dt, 0);
 				Vector3 v = rb.velocity * dt;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
+				if (v.y < 0) v.y = Land(rb, v.y);
 				rb.transform.position += v;
 			}
 			List<Collider> live = Live();
@@ -170,6 +172,29 @@ namespace UnityEngine
 			touching.Clear();
 			touching.UnionWith(now);
 			foreach (Action m in messages) m();
+		}
+
+		/// <summary>
+		/// The ground: a body's solid box that would sink into the top of a solid box without a
+		/// rigidbody stops on it, and its fall speed is lost.
+		/// </summary>
+		static float Land(Rigidbody rb, float dy)
+		{
+			foreach (Collider own in rb.gameObject.components.OfType<Collider>().Where(c => c.enabled && !c.isTrigger && !c.destroyed).ToList())
+			{
+				var (min, max) = own.Bounds;
+				foreach (Collider ground in Live())
+				{
+					if (ground.isTrigger || ground.attachedRigidbody != null || ignored.Contains((own, ground))) continue;
+					var (gmin, gmax) = ground.Bounds;
+					if (min.x < gmax.x && gmin.x < max.x && min.z < gmax.z && gmin.z < max.z && min.y >= gmax.y - 1e-4f && min.y + dy < gmax.y)
+					{
+						dy = gmax.y - min.y;
+						rb.velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
+					}
+				}
+			}
+			return dy;
 		}
 
 		static void Tell(Collider a, Collider b, string message, bool trigger)
