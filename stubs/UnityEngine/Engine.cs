@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{

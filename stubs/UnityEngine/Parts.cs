@@ -35,11 +35,10 @@ namespace UnityEngine
 	{
 		public float pitch { get; set; } = 1;
 		public bool isPlaying { get; private set; }
-		public int oneShots { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { oneShots++; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, Clamp = 1, ClampForever = 8 }
@@ -57,8 +56,7 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; } = true;
-		public int clears { get; private set; }
-		public void Clear() { clears++; }
+		public void Clear() { }
 		public void Stop(bool withChildren = true) { isPlaying = false; }
 	}
 
