@@ -7,8 +7,6 @@ public static partial class Scenes
 {
 	static partial void RegisterGameplay() => EngineDriver.Register("gameplay", Gameplay);
 
-	static GameObject Sprite(string name, GameObject parent) => Control<dfSprite>(name, parent).gameObject;
-
 	/// <summary>A child placed at an offset from its parent's position.</summary>
 	static GameObject Part(string name, GameObject parent, float x = 0, float y = 0, float z = 0) =>
 		Obj(name, parent, parent.transform.position + new Vector3(x, y, z));
@@ -52,16 +50,6 @@ public static partial class Scenes
 	}
 
 	static Transform T(string name, GameObject parent, float x = 0, float z = 0) => Part(name, parent, x, 0, z).transform;
-
-	static void Button(string name, string nameButton, GameObject parent, float x, float y)
-	{
-		var b = Obj(name, parent).AddComponent<MyCustomButtonVer5>();
-		b.nameButton = nameButton;
-		b.rect = new Rect(x, y, 120, 60);
-		b.normalTexture = Blank();
-		b.rollOverTexture = Blank();
-		b.font = new Font();
-	}
 
 	static void Gameplay()
 	{
@@ -121,12 +109,12 @@ public static partial class Scenes
 		GameObject pauseView = Obj("pauseView"), menuView = Obj("menuView");
 		pauseView.AddComponent<Image>();
 		menuView.AddComponent<Image>();
-		Button("RESUME", "RESUME", pauseView, 180, 250);
-		Button("MENU", "MENU", pauseView, 180, 330);
-		Button("MusicButton", "MUSIC", pauseView, 40, 410);
-		Button("SoundButton", "SOUND", pauseView, 320, 410);
-		Button("YES", "YES", menuView, 40, 170);
-		Button("NO", "NO", menuView, 320, 170);
+		GuiButton("RESUME", "RESUME", pauseView, new Rect(180, 250, 120, 60));
+		GuiButton("MENU", "MENU", pauseView, new Rect(180, 330, 120, 60));
+		GuiButton("MusicButton", "MUSIC", pauseView, new Rect(40, 410, 120, 60));
+		GuiButton("SoundButton", "SOUND", pauseView, new Rect(320, 410, 120, 60));
+		GuiButton("YES", "YES", menuView, new Rect(40, 170, 120, 60));
+		GuiButton("NO", "NO", menuView, new Rect(320, 170, 120, 60));
 		eventGUI.pauseView = pauseView;
 		eventGUI.menuView = menuView;
 		var pause = Obj("PauseControl").AddComponent<PauseScrip>();
@@ -147,12 +135,12 @@ public static partial class Scenes
 		Control<dfButton>("ButtonSave", save);
 		Label("CostLabel", Obj("Cost", over));
 		Sprite("Time", over);
-		Button("AGAIN", "AGAIN", over, 40, 560);
-		Button("SHOP", "SHOP", over, 180, 560);
-		Button("MAINMENU", "MAINMENU", over, 320, 560);
-		Button("MENUPLAY", "MENUPLAY", over, 40, 660);
-		Button("RESTART1", "RESTART1", over, 180, 660);
-		Button("FB", "FB", over, 320, 660);
+		GuiButton("AGAIN", "AGAIN", over, new Rect(40, 560, 120, 60));
+		GuiButton("SHOP", "SHOP", over, new Rect(180, 560, 120, 60));
+		GuiButton("MAINMENU", "MAINMENU", over, new Rect(320, 560, 120, 60));
+		GuiButton("MENUPLAY", "MENUPLAY", over, new Rect(40, 660, 120, 60));
+		GuiButton("RESTART1", "RESTART1", over, new Rect(180, 660, 120, 60));
+		GuiButton("FB", "FB", over, new Rect(320, 660, 120, 60));
 		gameOver.Rateus.SetActive(false);
 		over.SetActive(false);
 

@@ -20,8 +20,6 @@ public static partial class Scenes
 	{
 		static GameObject Button(string name, GameObject parent) => Control<dfButton>(name, parent).gameObject;
 
-		static GameObject Sprite(string name, GameObject parent) => Control<dfSprite>(name, parent).gameObject;
-
 		/// <summary>A tween that slides the control from off-screen onto the screen in half a second.</summary>
 		static void Slide(dfControl control, Vector3 from, Vector3 to)
 		{
@@ -32,16 +30,6 @@ public static partial class Scenes
 			tween.StartValue = from;
 			tween.EndValue = to;
 			tween.Length = 0.5f;
-		}
-
-		static void GuiButton(string name, GameObject parent, Rect rect)
-		{
-			var button = Obj(name, parent).AddComponent<MyCustomButtonVer5>();
-			button.nameButton = name;
-			button.rect = rect;
-			button.normalTexture = Blank();
-			button.rollOverTexture = Blank();
-			button.font = new Font();
 		}
 
 		static GUITexture GuiTexture(string name, Rect inset)
@@ -118,8 +106,8 @@ public static partial class Scenes
 			view.khungPause = Blank();
 			view.myFont = new Font();
 			view.banner = new[] { Blank(), Blank(), Blank(), Blank() };
-			GuiButton("YESMENU", quit, new Rect(80, 560, 150, 60));
-			GuiButton("NOMENU", quit, new Rect(250, 560, 150, 60));
+			GuiButton("YESMENU", "YESMENU", quit, new Rect(80, 560, 150, 60));
+			GuiButton("NOMENU", "NOMENU", quit, new Rect(250, 560, 150, 60));
 			Obj("Back").AddComponent<BackScrip>().menu = quit;
 		}
 

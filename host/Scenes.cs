@@ -32,6 +32,19 @@ public static partial class Scenes
 
 	static T Control<T>(string name, GameObject parent) where T : dfControl, new() => Obj(name, parent).AddComponent<T>();
 
+	static GameObject Sprite(string name, GameObject parent) => Control<dfSprite>(name, parent).gameObject;
+
+	/// <summary>An immediate-mode button of the 480 x 800 layout, as the quit, pause and game-over screens hold.</summary>
+	static void GuiButton(string name, string nameButton, GameObject parent, Rect rect)
+	{
+		var button = Obj(name, parent).AddComponent<MyCustomButtonVer5>();
+		button.nameButton = nameButton;
+		button.rect = rect;
+		button.normalTexture = Blank();
+		button.rollOverTexture = Blank();
+		button.font = new Font();
+	}
+
 	static dfLabel Label(string name, GameObject parent, string text = "")
 	{
 		dfLabel label = Control<dfLabel>(name, parent);
