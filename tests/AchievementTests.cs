@@ -33,7 +33,7 @@ public class AchievementTests : MenuTest
 	{
 		MotoState.distance = 1500;
 		Load("Achievement");
-		Click(Get(1));
+		Run("click Achievement1/Get");
 
 		Assert.Single(EngineDriver.Objects, o => o.name == "phaohoa(Clone)");
 		Assert.Equal("Fugitive", Text(1, "Name"));
@@ -58,7 +58,7 @@ public class AchievementTests : MenuTest
 		MotoState.distance = 30000;
 		MotoState.stateDistance[0] = 8;
 		Load("Achievement");
-		Click(Get(1));
+		Run("click Achievement1/Get");
 
 		Assert.False(Get(1).IsEnabled);
 		Assert.Equal("", Get(1).Text);
@@ -81,7 +81,7 @@ public class AchievementTests : MenuTest
 		MotoState.check_achievement_view = view;
 		MotoState.kill = 50;
 		Load("Achievement");
-		Click(Get(2));
+		Run("click Achievement2/Get");
 		Run("key Escape");
 		FramesUntil(scene);
 

@@ -19,12 +19,6 @@ public abstract class MenuTest : GameTest
 	protected static dfControl Child(string parent, string name) =>
 		GameObject.Find(parent).transform.Cast<Transform>().First(t => t.name == name).GetComponent<dfControl>();
 
-	protected static void Click(dfControl control)
-	{
-		control.Click();
-		EngineDriver.Frames(1);
-	}
-
 	/// <summary>Runs frames until the scene has loaded, as a fade and the Loading screen take.</summary>
 	protected static void FramesUntil(string scene)
 	{
@@ -97,12 +91,11 @@ public class MenuTests : MenuTest
 	{
 		Run("click Bt_play");
 		FramesUntil("Loading");
-		dfLabel tip = Find<dfLabel>("Tip");
 		EngineDriver.Frames(1);
 
-		Assert.StartsWith("Tip: ", tip.Text);
+		Assert.Matches("^scene Loading(.|\n)*label Tip: \"Tip: ", Run("show"));
 		Assert.Contains("ad LoadAd mid", Services.Requests);
-		Assert.Equal("ShowR", Application.loadedLevelName);
+		FramesUntil("ShowR");
 	}
 
 	[Theory]

@@ -50,7 +50,7 @@ public class ShopTests : MenuTest
 	[Fact]
 	public void SlotButtonsBuyAndEquipAWeaponOfTheirKind()
 	{
-		Click(Child("cold2", "Muavang"));
+		Run("click cold2/Muavang");
 
 		Assert.Equal(1000, MotoState.gold);
 		Assert.True(MotoState.buyColdWeapon[1]);
@@ -58,7 +58,7 @@ public class ShopTests : MenuTest
 		Assert.False(Child("cold2", "Muavang").gameObject.activeSelf);
 		Assert.Equal(("nut-equip-white", "nut-equip", "nut-equip"), (EquipSprite("cold1"), EquipSprite("cold2"), EquipSprite("hot1")));
 
-		Click(Child("cold1", "Equip"));
+		Run("click cold1/Equip");
 		Assert.Equal(1, MotoState.state_coldWeapon);
 		Assert.Equal(("nut-equip", "nut-equip-white"), (EquipSprite("cold1"), EquipSprite("cold2")));
 	}
@@ -117,8 +117,7 @@ public class ShopTests : MenuTest
 	{
 		MotoState.gold = gold;
 		MotoState.dola = dola;
-		string[] path = button.Split('/');
-		Click(path.Length == 2 ? Child(path[0], path[1]) : Find<dfControl>(button));
+		Run("click " + button);
 
 		Assert.Equal((gold, dola, 0), (MotoState.gold, MotoState.dola, MotoState.soluongkhien));
 		Assert.False(MotoState.itemBlood || MotoState.buyColdWeapon[3] || MotoState.buyHotWeapon[3]);

@@ -25,15 +25,17 @@ namespace UnityEngine
 
 		public static string persistentDataPath
 		{
-			get => dataPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MotoRacing");
+			get => dataPath ?? Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "MotoRacing")).FullName;
 			set => dataPath = value;
 		}
 
-		public static void LoadLevel(string name) { Scene.pendingLevel = name; }
+		public static void LoadLevel(string name) { Scene.pendingLevel = name; Scene.pendingDelay = 0; }
 
+		/// <summary>The level loads half a second of real time later, so the screen that asked shows meanwhile.</summary>
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
 			Scene.pendingLevel = name;
+			Scene.pendingDelay = 0.5f;
 			return Scene.pendingOperation = new AsyncOperation();
 		}
 

@@ -138,9 +138,19 @@ namespace UnityEngine
 		public void SendMessage(string methodName) => Scene.SendMessage(this, methodName, false, null);
 		public void SendMessage(string methodName, object value) => Scene.SendMessage(this, methodName, true, value);
 
-		/// <summary>The first active object with that name.</summary>
-		public static GameObject Find(string name) =>
-			Scene.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+		/// <summary>The first active object with that name, or at that path ("parent/child").</summary>
+		public static GameObject Find(string name)
+		{
+			string[] path = name.Split('/');
+			return Scene.objects.FirstOrDefault(g => g.activeInHierarchy && OnPath(g.transform, path));
+		}
+
+		static bool OnPath(Transform t, string[] path)
+		{
+			for (int i = path.Length - 1; i >= 0; i--, t = t.parent)
+				if (t == null || t.name != path[i]) return false;
+			return true;
+		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
 			Scene.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();

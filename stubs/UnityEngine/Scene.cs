@@ -15,6 +15,7 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, Action> setups = new Dictionary<string, Action>();
 		internal static string pendingLevel;
 		internal static AsyncOperation pendingOperation;
+		internal static float pendingDelay;
 		internal static int frameCount;
 
 		class Routine
@@ -318,6 +319,7 @@ namespace UnityEngine
 			}
 			Broadcast("LateUpdate");
 			GUI.RunFrame(AllScripts().Where(mb => Runs(mb) && mb.started).ToList());
+			pendingDelay -= dt;
 			EndOfFrame();
 		}
 
@@ -339,7 +341,7 @@ namespace UnityEngine
 				else o.destroyed = true;
 			}
 			destroyQueue.Clear();
-			if (pendingLevel != null)
+			if (pendingLevel != null && pendingDelay < 1e-4f)
 			{
 				string level = pendingLevel;
 				AsyncOperation op = pendingOperation;
