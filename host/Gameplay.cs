@@ -92,6 +92,9 @@ public static partial class Scenes
 		help.taxiGuide = Sprite("taxiGuide", hud); help.nghieng = Sprite("nghieng", hud); help.thongbao = Sprite("tip", hud);
 		help.enemy = Sprite("enemy", hud); help.enemy1 = Sprite("enemy1", hud); help.enemy2 = Sprite("enemy2", hud);
 		help.enemy3 = Sprite("enemy3", hud); help.enemy4 = Sprite("enemy4", hud);
+		// A click on the overlay is bound to HelpScrip.tapToPlay, which hides it and starts the score.
+		var play = tap.AddComponent<dfEventBinding>();
+		play.EventName = "Click"; play.Target = help; play.MethodName = "tapToPlay";
 		GameObject gun = Obj("GunButton", hud), boost = Obj("NitroButton", hud);
 		gun.AddComponent<GUITexture>();
 		boost.AddComponent<GUITexture>();
@@ -163,6 +166,7 @@ public static partial class Scenes
 			m.AddComponent<Rigidbody>();
 			Box(m, new Vector3(1, 2.2f, 2));
 			var b = m.AddComponent<BikeControler>();
+			b.speed_run = 60; // faster than the traffic bikes' 50, so the rider catches them up
 			Part("ForPolice", m);
 			GameObject range = Part("phamvitatancong", m, 0, -0.2f);
 			range.tag = "phamvitatancong";
@@ -273,7 +277,7 @@ public static partial class Scenes
 		Obj("CallEnemy").AddComponent<CallEnemy>().enemies = hazards;
 		map.xebus = container; map.taxi = hazards[1]; map.inova = hazards[2];
 
-		// Traffic bikes that Quanlyxeco wakes and recycles
+		// Traffic bikes that Quanlyxeco wakes as the rider comes within reach, and recycles
 		GameObject traffic = Obj("Quanlyxeco");
 		traffic.AddComponent<Quanlyxeco>();
 		GameObject blast = Fire("motorExplosion"), spark = Fire("spark");
@@ -293,6 +297,7 @@ public static partial class Scenes
 			ai.nhanvat = Part("nhanvat", e);
 			ai.nhanvat.AddComponent<Animation>();
 			ai.explosion = blast; ai.hieuungno = spark;
+			e.SetActive(false);
 		}
 		map.moto_enemy = traffic.transform.GetChild(0).gameObject;
 

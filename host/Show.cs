@@ -34,7 +34,7 @@ public static class Show
 				sb.AppendLine("  label " + go.name + ": " + Value(label.Text));
 			if (go.GetComponent<dfSprite>() is dfSprite sprite)
 				sb.AppendLine("  sprite " + go.name + ": " + Value(sprite.SpriteName) + " fill " + Value(sprite.FillAmount)
-					+ " z " + sprite.ZOrder + " at " + sprite.RelativePosition);
+					+ " opacity " + Value(sprite.Opacity) + " z " + sprite.ZOrder + " at " + sprite.RelativePosition);
 		}
 		foreach (string text in EngineDriver.GuiLabels) sb.AppendLine("  gui label: " + text);
 		foreach (string url in EngineDriver.OpenedUrls) sb.AppendLine("  url opened: " + url);

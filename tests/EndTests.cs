@@ -169,14 +169,15 @@ public class EndTests : RaceTest
 	{
 		MotoState.soluongkhien = 1;
 		Race();
-		Aside();
+		GameObject rider = Meet();
 		Run("click ImageShield");
 		Assert.Equal("0", Text("NumbShield"));
-		Traffic(0).transform.position = At + new Vector3(2.5f, 0, 0);
-		EngineDriver.Frames(3);
+		Seconds(3);
+		Assert.InRange(rider.transform.position.z, At.z - 3, At.z + 3);
 		Assert.Equal(100, Bike.hp);
-		Seconds(5);
+		Seconds(2.5f);
 		Assert.False(Bike.sudungkhien);
+		Assert.True(Bike.hp < 100);
 	}
 
 	[Fact]

@@ -37,6 +37,26 @@ public abstract class RaceTest : GameTest
 	}
 
 	protected static GameObject Traffic(int i) => GameObject.Find("Quanlyxeco").transform.GetChild(i).gameObject;
+
+	/// <summary>To the right of the road, off the centre lane's pickups.</summary>
+	protected static void KeepRight()
+	{
+		Run("tilt 0.3");
+		while (At.x < 80.5f) EngineDriver.Frames(1);
+		Run("tilt 0");
+	}
+
+	/// <summary>
+	/// Keeps right and puts the first traffic bike 20 ahead, where Quanlyxeco wakes it, as riding
+	/// up to it would.
+	/// </summary>
+	protected static GameObject Meet()
+	{
+		KeepRight();
+		GameObject rider = Traffic(0);
+		rider.transform.position = new Vector3(83, rider.transform.position.y, At.z + 20);
+		return rider;
+	}
 }
 
 public class StartAndRideTests : RaceTest
@@ -53,9 +73,10 @@ public class StartAndRideTests : RaceTest
 		Seconds(0.3f);
 		Assert.Equal(GameOverScrip.GAME_PLAY, GameOverScrip.state);
 		Assert.Equal("0", Text("Diem"));
-		Run("send HelpScrip tapToPlay");
+		Run("click taptoPlay");
 		Seconds(1);
-		Assert.Equal((Find<Score>("Diem").score * 50).ToString("N0"), Text("Diem"));
+		Assert.True(Find<Score>("Diem").score > 0);
+		Assert.Equal(((Find<Score>("Diem").score + Find<CoinInfo>("CoinInfo").coin * 100) * 50).ToString("N0"), Text("Diem"));
 	}
 
 	[Fact]
@@ -68,7 +89,7 @@ public class StartAndRideTests : RaceTest
 		Run("tilt -0.3");
 		Seconds(0.5f);
 		Assert.True(At.x < 70);
-		Assert.Equal("45", Text("met"));
+		Assert.Equal("90", Text("met"));
 		Assert.Equal(0.8f, Find<dfSprite>("nitro").FillAmount, 2);
 		Assert.Equal(1, Find<dfSprite>("hp").FillAmount, 2);
 	}
@@ -137,7 +158,7 @@ public class NitroAndPickupTests : RaceTest
 	public void RidingThroughTheLanePicksUpCoinsNitroGunAndClub()
 	{
 		Race();
-		Seconds(4.6f);
+		Seconds(2.4f);
 		Assert.Equal(3, Find<CoinInfo>("CoinInfo").coin);
 		Assert.Equal(2003, MotoState.gold);
 		Assert.Equal(2, MotoState.nitro);
@@ -154,7 +175,7 @@ public class NitroAndPickupTests : RaceTest
 	public void CoinsAndHitsJoinTheScoreAndTheBestIsKept()
 	{
 		Race();
-		Run("send HelpScrip tapToPlay");
+		Run("click taptoPlay");
 		Seconds(1.5f);
 		var info = Find<CoinInfo>("CoinInfo");
 		info.AddHit();
@@ -189,14 +210,14 @@ public class CombatTests : RaceTest
 	{
 		Race();
 		Aside();
-		GameObject container = Spawn(1, At.x, 25);
+		GameObject container = Spawn(1, At.x, 60);
 		for (int i = 0; i < 2; i++) { Run("down ButtonGun"); Seconds(0.4f); }
 		Assert.True(container != null);
 		Run("down ButtonGun");
 		Seconds(0.4f);
 		Assert.True(container == null);
 		GameObject rider = Traffic(0);
-		rider.transform.position = At + new Vector3(0, 0, 20);
+		rider.transform.position = At + new Vector3(0, 0, 6);
 		Run("down ButtonGun");
 		Seconds(0.3f);
 		Assert.Equal(2, Find<CoinInfo>("CoinInfo").hit);
@@ -204,45 +225,42 @@ public class CombatTests : RaceTest
 	}
 
 	/// <summary>Mend 3: the blow is read from the bike named Motorcycle.</summary>
-	[Fact]
-	public void AKickDamagesATrafficBikeAlongside()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ThreeClubSwingsOrKicksWreckATrafficBikeAlongside(bool club)
 	{
 		Race();
-		Aside();
-		VukhiControl.state = VukhiControl.CAMTAY;
-		GameObject rider = Traffic(0);
-		Run("down ButtonGun");
-		Seconds(0.3f);
-		rider.transform.position = At + new Vector3(2, 0, -1);
-		Seconds(0.1f);
-		Assert.Equal(1, rider.transform.Cast<Transform>().Count(t => t.name == "spark(Clone)"));
-	}
-
-	[Fact]
-	public void ClubAndKickBlowsWreckATrafficBikeOnTheThird()
-	{
-		Race();
-		Aside();
-		GameObject rider = Traffic(0);
-		for (int blow = 1; blow <= 3; blow++)
+		if (club) Seconds(3);
+		else
 		{
-			VukhiControl.state = blow == 1 ? VukhiControl.GAY : VukhiControl.CAMTAY;
-			Bike.attackMotor = true;
-			VukhiControl.Attack = true;
-			rider.transform.position = At + new Vector3(2, 0, 0);
-			EngineDriver.Frames(4);
-			Assert.Equal(blow == 3 ? 1 : 0, MotoState.kill);
+			KeepRight();
+			// The five bullets, then the four clubs, run out.
+			foreach (int presses in new[] { 5, 4 })
+			{
+				for (int i = 0; i < presses; i++) Run("down ButtonGun");
+				Seconds(0.4f);
+			}
 		}
+		Assert.Equal(club ? VukhiControl.GAY : VukhiControl.CAMTAY, VukhiControl.state);
+		GameObject rider = Meet();
+		while (Bike.hp == 100) EngineDriver.Frames(1);
+		int blows = 0;
+		for (; MotoState.kill == 0 && blows < 6; blows++) { Run("down ButtonGun"); Seconds(0.7f); }
+		Assert.Equal(3, blows);
+		Assert.Equal(1, Find<CoinInfo>("CoinInfo").hit);
+		Seconds(1);
+		Assert.True(rider == null);
 	}
 
 	[Fact]
-	public void ARiderAlongsideStrikesForTenAndTheScreenBleeds()
+	public void ATrafficBikeTheRiderCatchesStrikesForTenAndTheScreenBleeds()
 	{
 		Race();
-		Aside();
-		Traffic(0).transform.position = At + new Vector3(2.5f, 0, 0);
-		EngineDriver.Frames(3);
+		GameObject rider = Meet();
+		for (int i = 0; i < 300 && Bike.hp == 100; i++) EngineDriver.Frames(1);
 		Assert.Equal(90, Bike.hp);
+		Assert.InRange(rider.transform.position.z, At.z - 3, At.z + 3);
 		Assert.True(Find<dfSprite>("Blood").Opacity > 0.9f);
 	}
 }

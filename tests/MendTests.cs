@@ -48,6 +48,12 @@ public class MendTests : RaceTest
 	public void PassedTrafficIsPlacedAheadAgainAndWokenNearTheBike()
 	{
 		Race();
+		for (int i = 0; i < 4; i++)
+		{
+			Bike.transform.position = new Vector3(72, 1.64f, Traffic(i).transform.position.z - 50);
+			EngineDriver.Frames(1);
+			Assert.True(Traffic(i).activeSelf);
+		}
 		Bike.transform.position = new Vector3(72, 1.64f, 2000);
 		EngineDriver.Frames(1);
 		GameObject first = Traffic(0);
@@ -62,7 +68,7 @@ public class MendTests : RaceTest
 	public void ScoreRecordsTheDistanceRun()
 	{
 		Race();
-		Run("send HelpScrip tapToPlay");
+		Run("click taptoPlay");
 		Seconds(1);
 		Assert.Equal(Find<Score>("Diem").score - 1, MotoState.distance, 0);
 		Assert.True(MotoState.distance > 50);
