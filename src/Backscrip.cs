@@ -69,6 +69,7 @@ public class BackScrip : MonoBehaviour {
 					if(state != 1)
 					GameObject.Find("Close").GetComponent<ButtonShowShop>().Close();
 					state = 0;
+					ButtonShowShop.itemIAB = 0;
 				}
 				else if(ButtonShowShop.itemIAB == 0){
 					// With no item open, Escape calls Close if ShopShowItem.hien is false;

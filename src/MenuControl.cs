@@ -109,7 +109,7 @@ public class MenuControl : MonoBehaviour
 		if(control.name == "bt_vibrate"){
 			GameObject.Find("Camera").GetComponent<SoundClick>().play_click();
 			MotoState.check_vibrate = !MotoState.check_vibrate;
-			if(MotoState.check_vibrate == false){
+			if(MotoState.check_vibrate == true){
 				Handheld.Vibrate();
 			}
 			LoadInfo.SaveInfo(5);

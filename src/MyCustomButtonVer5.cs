@@ -168,6 +168,7 @@ public class MyCustomButtonVer5 : MonoBehaviour
 
 						case "FB":
 						GameObject.Find("Camera").GetComponent<SoundClick>().play_click();
+						FbLogger.ShareAapp();
 							break;
 
 						default:

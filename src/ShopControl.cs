@@ -255,10 +255,10 @@ public class ShopControl : MonoBehaviour
 			} 
 		}
 		// Plays no click sound, unlike the other buttons. It sets NameScreen before loading the
-		// Loading scene and passes 2 to SaveInfo, where back and achievement pass 1.
+		// Loading scene and, like back and achievement, passes 1 to SaveInfo.
 		if (control.name == "Bt_go") {
 			Monotization.ShowAds();
-			LoadInfo.SaveInfo(2);
+			LoadInfo.SaveInfo(1);
 			MotoState.NameScreen = "gameplay";
 			AutoFade.LoadLevel ("Loading", 0.5f, 0.5f, Color.black);	
 		}

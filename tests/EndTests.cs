@@ -181,6 +181,17 @@ public class EndTests : RaceTest
 	}
 
 	[Fact]
+	public void GameOverFbButtonShares()
+	{
+		Race();
+		GameOverScrip.state = GameOverScrip.GAME_OVER;
+		Bike.GameOver.SetActive(true);
+		Run("frames 1");
+		Run("tap 380 690");
+		Assert.Contains("FbLogger.ShareAapp", Services.Requests);
+	}
+
+	[Fact]
 	public void GameOverButtonsLeaveForTheirScenes()
 	{
 		foreach (string level in new[] { "Loading", "Shop", "Menu", "ShowR" }) EngineDriver.Register(level, () => { });

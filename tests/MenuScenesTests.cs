@@ -43,8 +43,10 @@ public class MenuTests : MenuTest
 		Assert.False(MotoState.check_vibrate);
 		Assert.Equal("nut-off", Find<dfSprite>("bt_sound").SpriteName);
 		Assert.Equal("nut-off", Find<dfSprite>("bt_vibrate").SpriteName);
-		Assert.Equal(1, EngineDriver.Vibrations);
+		Assert.Equal(0, EngineDriver.Vibrations);
 		Assert.True(Saved("checkSound") && Saved("checkVibrate"));
+		Run("click bt_vibrate");
+		Assert.Equal(1, EngineDriver.Vibrations);
 	}
 
 	[Theory]

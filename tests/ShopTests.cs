@@ -137,6 +137,21 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
+	public void BackClosesTheTopUpScreenOpenedFromTheDetailViewThenLeaves()
+	{
+		Run("click Show2");
+		Run("click BuyShieldDola");
+		Assert.Equal(2, ButtonShowShop.itemIAB);
+
+		Run("key Escape");
+		Assert.Equal(0, TopUpZ);
+		Assert.False(Active("View"));
+		Run("key Escape");
+		FramesUntil("Loading");
+		Assert.Equal("ShowR", MotoState.NameScreen);
+	}
+
+	[Fact]
 	public void TopUpButtonOpensTheStoreWhosePacksChangeNothingAndBackClosesIt()
 	{
 		Run("click Bt_naptien");

@@ -60,8 +60,22 @@ public class ShowroomTests : MenuTest
 		Assert.Equal(goldLeft.ToString("#,0", CultureInfo.InvariantCulture), Find<dfLabel>("Sovang").Text);
 	}
 
+	[Fact]
+	public void ABikeBoughtBeforeGoIsStillOwnedOnTheNextStart()
+	{
+		MotoState.state_moto = 2;
+		Load("ShowR");
+		Run("click Muavang");
+		Run("click Bt_go");
+		RestoreStatics();
+		Load("Menu");
+
+		Assert.True(MotoState.buyMoto[1]);
+		Assert.Equal(1200, MotoState.gold);
+	}
+
 	[Theory]
-	[InlineData("click Bt_go", "Loading", "stateColdWeapon")]
+	[InlineData("click Bt_go", "Loading", "stateMoto")]
 	[InlineData("click Bt_back", "Menu", "stateMoto")]
 	[InlineData("key Escape", "Menu", "stateMoto")]
 	[InlineData("click Bt_achievement", "Achievement", "stateMoto")]
