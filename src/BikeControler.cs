@@ -2164,5 +2164,6 @@ public class BikeControler : MonoBehaviour
 	{
 		checkShoundNitro = value;
 		useNitro = value;
+		down = value;
 	}
 }

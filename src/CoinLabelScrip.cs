@@ -42,7 +42,7 @@ public class CoinLabelScrip : MonoBehaviour {
 		vangcong.GetComponent<dfLabel>().RelativePosition  = toado;
 		GameObject.Find ("vangcong").GetComponent<dfLabel> ().Text = "+"+coinAdd;
 		GameObject.Find ("vangcong").GetComponent<dfLabel> ().Opacity = 0;
-		coinSum = coin + coinAdd;
+		coinSum = MotoState.gold + coinAdd;
 		this.coinAdd = coinAdd;
 		add = true;
 		// The stored gold is updated at once, before the counting animation finishes.

@@ -88,6 +88,10 @@ public class MapControl : MonoBehaviour {
 			if (this.transform.position.z < map1.transform.position.z + 4000 - 1000) {
 				bg.GetComponent<Renderer>().material = bg_thanhpho;
 				race_vong1.transform.position = new Vector3(race_vong1.transform.position.x,race_vong1.transform.position.y,transform.position.z + 405);
+				race_vong1.SetActive(true);
+				race_vong2.SetActive(false);
+				race_vong3.SetActive(false);
+				race_vong4.SetActive(false);
 				state_map =1;
 				// The previous section is hidden only 500 units into the next one, so it stays
 				// visible while still in view.

@@ -672,7 +672,7 @@ public class MotorEnemyScrip : MonoBehaviour
 			nhanvat.GetComponent<Animation>().CrossFade("danhgaytrai");
 		}
 		((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).IsAttacked(10);
-		yield return new WaitForSeconds(0.002f);
+		yield return new WaitForSeconds(0.5f);
 		nhanvat.GetComponent<Animation>().wrapMode = WrapMode.Loop;
 		nhanvat.GetComponent<Animation>().CrossFade("ngoi");
 		cut = false;

@@ -207,6 +207,7 @@ public class PoliceScrip : MonoBehaviour {
 						gayR.SetActive (true);
 						nhanvat.GetComponent<Animation> ().CrossFade ("danhgayphai"); // hoat hinh
 					}
+					time = 0;
 					state = 5;
 				}
 			}
@@ -251,6 +252,7 @@ public class PoliceScrip : MonoBehaviour {
 									nhanvat.GetComponent<Animation> ().CrossFade ("danhgayphai"); // hoat hinh
 								}
 								
+								time = 0;
 								state = 5;
 							}
 						}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SaveMe : MonoBehaviour {
 
 	 bool die;
-	float timeSave;
+	float timeSave = 4f;
 	/// <summary>
 	/// Each continue multiplies the price by hesonhan, e.g. 10, then 20, then 40 when hesonhan is
 	/// 2.

@@ -53,6 +53,20 @@ public class AchievementTests : MenuTest
 	}
 
 	[Fact]
+	public void ASecondClaimWhileTheFirstCountsUpPaysBoth()
+	{
+		MotoState.buyColdWeapon[1] = MotoState.buyMoto[1] = true;
+		Load("Achievement");
+		Run("click Achievement5/Get");
+		EngineDriver.Frames(10);
+		Run("click Achievement7/Get");
+		EngineDriver.Frames(250);
+
+		Assert.Equal(8000, MotoState.gold);
+		Assert.Equal("8,000", Find<dfLabel>("sovang").Text);
+	}
+
+	[Fact]
 	public void ClaimingTheLastTierFinishesTheTrack()
 	{
 		MotoState.distance = 30000;

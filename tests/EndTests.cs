@@ -154,6 +154,7 @@ public class EndTests : RaceTest
 		Seconds(5.5f);
 		GameObject taxi = Spawn(2, 64, 30);
 		Assert.Equal("10", Text("CostLabel"));
+		Assert.True(Find<dfSprite>("Time").FillAmount > 0);
 		Run("click ButtonSave");
 		Assert.Equal(40, MotoState.dola);
 		Assert.Equal(GameOverScrip.GAME_PLAY, GameOverScrip.state);

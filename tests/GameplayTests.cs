@@ -116,23 +116,32 @@ public class StartAndRideTests : RaceTest
 		Seconds(1);
 		Assert.Equal(16000, Find<MapControl>("Camera").map1.transform.position.z);
 		Assert.Equal(2, MapControl.state_map);
+		foreach (float z in new[] { 13000f, 15700f })
+		{
+			Bike.transform.position = new Vector3(72, 1.64f, z);
+			Seconds(1);
+		}
+		Assert.Equal(1, MapControl.state_map);
+		Assert.True(GameObject.Find("race_vong1") != null && GameObject.Find("race_vong4") == null);
 	}
 }
 
 public class NitroAndPickupTests : RaceTest
 {
-	[Fact]
-	public void HeldNitroBoostsDrainsAndPullsTheCameraBack()
+	[Theory]
+	[InlineData("down ButtonNitro", "up ButtonNitro")]
+	[InlineData("send Motorcycle DownNitro True", "send Motorcycle DownNitro False")]
+	public void HeldNitroBoostsDrainsAndPullsTheCameraBack(string press, string release)
 	{
 		Race();
 		Aside();
-		Run("down ButtonNitro");
+		Run(press);
 		Seconds(2);
 		Assert.Equal(30, Bike.speed_bonus, 1);
 		Assert.InRange(Bike.nitroPercent, 83, 86);
 		Assert.Equal(Bike.nitroPercent / 100 * 0.8f, Find<dfSprite>("nitro").FillAmount, 2);
 		Assert.True(GameObject.Find("Camera").transform.position.z < At.z - 11);
-		Run("up ButtonNitro");
+		Run(release);
 		Seconds(2);
 		Assert.True(Bike.speed_bonus < 1);
 	}
@@ -262,5 +271,8 @@ public class CombatTests : RaceTest
 		Assert.Equal(90, Bike.hp);
 		Assert.InRange(rider.transform.position.z, At.z - 3, At.z + 3);
 		Assert.True(Find<dfSprite>("Blood").Opacity > 0.9f);
+		Assert.StartsWith("danhgay", rider.GetComponent<MotorEnemyScrip>().nhanvat.GetComponent<Animation>().clip);
+		Seconds(0.3f);
+		Assert.Equal(90, Bike.hp);
 	}
 }

@@ -1,4 +1,5 @@
 // The world around the rider: hazards by distance and lap, the police, notices, effects and decor.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -46,8 +47,21 @@ public class WorldTests : RaceTest
 	{
 		Race();
 		Aside();
-		for (int i = 0; i < 40 && GameOverScrip.state == GameOverScrip.GAME_PLAY; i++) Seconds(0.5f);
+		// The strike begins when a police rider turns from sitting to a baton swing.
+		var clips = new Dictionary<Animation, string>();
+		int frame = 0, strike = -1;
+		for (; frame < 1500 && GameOverScrip.state == GameOverScrip.GAME_PLAY; frame++)
+		{
+			EngineDriver.Frames(1);
+			foreach (PoliceScrip police in Object.FindObjectsOfType(typeof(PoliceScrip)))
+			{
+				Animation a = police.nhanvat.GetComponent<Animation>();
+				if (strike < 0 && clips.GetValueOrDefault(a) == "ngoi" && a.clip != "ngoi") strike = frame;
+				clips[a] = a.clip;
+			}
+		}
 		Assert.Equal(GameOverScrip.GAME_CATCH, GameOverScrip.state);
+		Assert.InRange(frame - strike, 150, 152);
 		Seconds(2);
 		Assert.Equal("bat", Bike.nhanvat.GetComponent<Animation>().clip);
 		Assert.Equal(0, Bike.GetComponent<Rigidbody>().velocity.z, 1);
