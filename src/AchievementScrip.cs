@@ -226,7 +226,7 @@ public class AchievementScrip : MonoBehaviour {
 				ob=new AchievementObject(1,"5000 meters","Run 5,000m",MotoState.distance,5000f,900,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Speed","Run 8,0000m",MotoState.distance,8000f,1100,false);
+				ob=new AchievementObject(1,"Speed","Run 8,000m",MotoState.distance,8000f,1100,false);
 				listAchievement[0].Add(ob);
 				
 				ob=new AchievementObject(1,"U.F.O","Run 12,000m",MotoState.distance,12000f,1200,false);

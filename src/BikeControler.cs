@@ -2043,7 +2043,7 @@ public class BikeControler : MonoBehaviour
 	public void Reset()
     {
         check_xeno = true;
-        checklonvong = true;
+        checklonvong = false;
         thoigiantruot = 2f;
         lucnguoinga = 4f;
         time_checklon = 0.25f;

@@ -105,6 +105,12 @@ public class CallEnemy : MonoBehaviour
                             Instantiate(enemies[listEnemy[i].type - 1], listEnemy[i].position, r);
 
                         }
+                        if (listEnemy[i].type == 6)
+                        {
+                            Quaternion r = Quaternion.Euler(0, 0, 0);
+                            Instantiate(enemies[listEnemy[i].type - 1], listEnemy[i].position, r);
+
+                        }
 
                     }
                 }

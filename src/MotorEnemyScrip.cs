@@ -249,7 +249,7 @@ public class MotorEnemyScrip : MonoBehaviour
 				// pull on top of gravity.
 				GetComponent<Rigidbody>().velocity = new Vector3(move_speed, GetComponent<Rigidbody>().velocity.y-1, speed + bonusSpeed);
 
-				Quaternion specific = Quaternion.Euler(transform.rotation.x, 0, 0);
+				Quaternion specific = Quaternion.Euler(transform.eulerAngles.x, 0, 0);
 				transform.rotation = Quaternion.Slerp(transform.rotation, specific, Time.deltaTime * 5);
 			}
 			else
@@ -268,7 +268,7 @@ public class MotorEnemyScrip : MonoBehaviour
 					{
 						GetComponent<Rigidbody>().velocity = new Vector3(move_speed, GetComponent<Rigidbody>().velocity.y -1, speed + bonusSpeed);
 
-						Quaternion specific = Quaternion.Euler(transform.rotation.x, 0, 0);
+						Quaternion specific = Quaternion.Euler(transform.eulerAngles.x, 0, 0);
 						transform.rotation = Quaternion.Slerp(transform.rotation, specific, Time.deltaTime * 5);
 					}
 				}

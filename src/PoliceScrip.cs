@@ -302,14 +302,14 @@ public class PoliceScrip : MonoBehaviour {
 	/// </summary>
 	void Left() {
 		GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
-		Quaternion target = Quaternion.Euler(transform.rotation.x,-9,10);
+		Quaternion target = Quaternion.Euler(transform.eulerAngles.x,-9,10);
 		transform.rotation = Quaternion.Slerp(transform.rotation,target, Time.deltaTime * 5f);
 		GetComponent<Rigidbody> ().velocity = new Vector3(-12, GetComponent<Rigidbody> ().velocity.y, currentSpeed);
 	}
 	
 	void Right() {
 		GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation;
-		Quaternion target = Quaternion.Euler(transform.rotation.x,9,-10);
+		Quaternion target = Quaternion.Euler(transform.eulerAngles.x,9,-10);
 		transform.rotation = Quaternion.Slerp(transform.rotation,target, Time.deltaTime * 5f);
 		GetComponent<Rigidbody> ().velocity = new Vector3(12, GetComponent<Rigidbody> ().velocity.y, currentSpeed);
 	}
