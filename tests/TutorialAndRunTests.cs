@@ -1,9 +1,9 @@
-// Tests of the mends of issue 5, each through the job its slip stopped.
+// The tutorial, passed traffic placed ahead again, the distance saved and the item bonuses.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MendTests : RaceTest
+public class TutorialAndRunTests : RaceTest
 {
 	[Fact]
 	public void TutorialHoldsTheBikeStillUntilTheNitroPress()
