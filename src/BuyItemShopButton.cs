@@ -1,12 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Handles every shop button by its control name; the dfControl click event is routed here and the
 /// branches are tested in order, so names must stay unique.
 /// </summary>
 public class BuyItemShopButton : MonoBehaviour {
-	private static Dictionary<string, int> hb;
 
 	// Use this for initialization
 	void  Start () {

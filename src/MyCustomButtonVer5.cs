@@ -6,7 +6,6 @@
  * inside rect, and OnGUI draws the button and handles the click.
  */
 using UnityEngine;
-using System.Collections.Generic;
  
 public class MyCustomButtonVer5 : MonoBehaviour
 {
@@ -30,7 +29,6 @@ public class MyCustomButtonVer5 : MonoBehaviour
 	private string textButton;
 	private Texture2D trunggian;
 
-	private static Dictionary<string,int> ha ;
 
 
 	

@@ -196,8 +196,7 @@ public class PoliceScrip : MonoBehaviour {
 				}
 			
 				if (time>4) {
-					Quaternion quaternion = Quaternion.Euler( 0f, 0f, 0f);
-					transform.rotation = quaternion;
+					transform.rotation = Quaternion.Euler( 0f, 0f, 0f);
 					
 					nhanvat.GetComponent<Animation> ().wrapMode = WrapMode.Clamp;
 					if (transform.position.x > moto.GetComponent<BikeControler>().transform.position.x - 3) {
@@ -238,8 +237,7 @@ public class PoliceScrip : MonoBehaviour {
 					if (Mathf.Abs(body.transform.position.z - moto.GetComponent<BikeControler>().transform.position.z) < 5) { 
 						if (moto.GetComponent<BikeControler> ().transform.position.y < 3) {
 							if (Mathf.Abs(body.transform.position.x- moto.GetComponent<BikeControler>().transform.position.x) < 3) {
-								Quaternion quaternion = Quaternion.Euler( 0f, 0f, 0f);
-								transform.rotation = quaternion;
+								transform.rotation = Quaternion.Euler( 0f, 0f, 0f);
 								
 								nhanvat.GetComponent<Animation> ().wrapMode = WrapMode.Clamp;
 								

@@ -206,11 +206,11 @@ public class TaxiScrip : MonoBehaviour {
 		if(left == true){
 			if(this.transform.position.x < x_gioihan_phai){
 				//Thay đổi góc xoay của xe khi di chuyển
-				Quaternion quaternion = Quaternion.Euler (0f,5f,0); 
-				transform.rotation = Quaternion.Slerp(transform.rotation,quaternion,Time.deltaTime*5f);
-				Quaternion quaternion2 = Quaternion.Euler (0f,-20f,0f);
-				wheelNL.rotation = Quaternion.Slerp(transform.rotation,quaternion2,Time.deltaTime*5f);
-				wheelNR.rotation = Quaternion.Slerp(transform.rotation,quaternion2,Time.deltaTime*5f);
+				Quaternion bodyRotation = Quaternion.Euler (0f,5f,0); 
+				transform.rotation = Quaternion.Slerp(transform.rotation,bodyRotation,Time.deltaTime*5f);
+				Quaternion wheelRotation = Quaternion.Euler (0f,-20f,0f);
+				wheelNL.rotation = Quaternion.Slerp(transform.rotation,wheelRotation,Time.deltaTime*5f);
+				wheelNR.rotation = Quaternion.Slerp(transform.rotation,wheelRotation,Time.deltaTime*5f);
 				//Thực hiện di chuyển
 				GetComponent<Rigidbody>().velocity = new Vector3(velocity_x,GetComponent<Rigidbody>().velocity.y,speed);
 				
@@ -231,11 +231,11 @@ public class TaxiScrip : MonoBehaviour {
 			//Thực hiện di chuyển bên trái, nếu giấc dốc leo lên mà bị move đã bị khóa do lý do nào đó thì di chuyển sang phải
 			if(this.transform.position.x > x_gioihan_trai){
 				//Thay đổi góc xoay
-				Quaternion quaternion = Quaternion.Euler (0f,-5f,0f);
-				transform.rotation = Quaternion.Slerp(transform.rotation,quaternion,Time.deltaTime*5f);
-				Quaternion quaternion2 = Quaternion.Euler (0f,20f,0f);
-				wheelNL.rotation = Quaternion.Slerp(transform.rotation,quaternion2,Time.deltaTime*5f);
-				wheelNR.rotation = Quaternion.Slerp(transform.rotation,quaternion2,Time.deltaTime*5f);
+				Quaternion bodyRotation = Quaternion.Euler (0f,-5f,0f);
+				transform.rotation = Quaternion.Slerp(transform.rotation,bodyRotation,Time.deltaTime*5f);
+				Quaternion wheelRotation = Quaternion.Euler (0f,20f,0f);
+				wheelNL.rotation = Quaternion.Slerp(transform.rotation,wheelRotation,Time.deltaTime*5f);
+				wheelNR.rotation = Quaternion.Slerp(transform.rotation,wheelRotation,Time.deltaTime*5f);
 				//Thực hiện di chuyển
 				GetComponent<Rigidbody>().velocity = new Vector3(-velocity_x,GetComponent<Rigidbody>().velocity.y,speed);
 			}else if(!checkSlope){
@@ -262,7 +262,7 @@ public class TaxiScrip : MonoBehaviour {
 			hp = hp - MotoState.damesung[MotoState.state_hotWeapon-1];
 			if(hp>0){
 				// The hit effect is parented to the car so that it travels with it.
-				GameObject ob = (GameObject)Instantiate(hieuungno, explosionposition1, transform.rotation);
+				GameObject ob = Instantiate(hieuungno, explosionposition1, transform.rotation);
 				ob.transform.parent = this.gameObject.transform;
 			}else{
 				Instantiate(explosion,explosionposition1,transform.rotation);
