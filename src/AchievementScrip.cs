@@ -127,7 +127,7 @@ public class AchievementScrip : MonoBehaviour {
 										// Not clamped, so a count above target gives a fill above
 										// 1; a target of 0 would divide by zero, but no tier has
 										// one.
-										obj.GetComponent<dfSprite>().FillAmount = (float)current/(float)target;
+										obj.GetComponent<dfSprite>().FillAmount = (float)current/target;
 								}
 								if(obj.name=="Name")
 								{
@@ -149,7 +149,7 @@ public class AchievementScrip : MonoBehaviour {
 								}
 								if(obj.name=="tiendo")
 								{
-										obj.GetComponent<dfSprite>().FillAmount=(float)current/(float)target;
+										obj.GetComponent<dfSprite>().FillAmount=(float)current/target;
 								}
 								if(obj.name=="iconCoin")
 								{
@@ -172,7 +172,7 @@ public class AchievementScrip : MonoBehaviour {
 								
 								if(obj.name=="tiendo")
 								{
-										obj.GetComponent<dfSprite>().FillAmount = (float)current/(float)target;
+										obj.GetComponent<dfSprite>().FillAmount = (float)current/target;
 								}
 								if(obj.name=="Name")
 								{
@@ -352,7 +352,7 @@ public class AchievementScrip : MonoBehaviour {
 						if(current<target)
 						{
 								checkFill=true;
-								dich=(float)current/(float)target;
+								dich=(float)current/target;
 						}
 						foreach(Transform obj in transform)
 						{
@@ -362,7 +362,7 @@ public class AchievementScrip : MonoBehaviour {
 								}						
 								if(obj.name=="tiendo"&&!checkFill)
 								{
-										obj.GetComponent<dfSprite>().FillAmount = (float)current/(float)target;
+										obj.GetComponent<dfSprite>().FillAmount = (float)current/target;
 								}
 								if(obj.name=="iconCoin")
 								{

@@ -436,7 +436,7 @@ public class BikeControler : MonoBehaviour
 
 			// Engine pitch goes up with the boost: a bonus of 30 over a base of 30 gives a pitch
 			// of 1.5.
-			GetComponent<AudioSource>().pitch = (speed_run + speed_bonus / 2) / (speed_run);
+			GetComponent<AudioSource>().pitch = (speed_run + speed_bonus / 2) / speed_run;
 
 			#region Cac trang thai khi nhan vat bay
 
@@ -878,7 +878,7 @@ public class BikeControler : MonoBehaviour
 						{
 							tangtoc = 1;
 
-							if (nitroPercent > (5))
+							if (nitroPercent > 5)
 							{
 								
 								if (MotoState.check_sound && checkShoundNitro)

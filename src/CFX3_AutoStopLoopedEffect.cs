@@ -25,7 +25,7 @@ public class CFX3_AutoStopLoopedEffect : MonoBehaviour
 
             if(d <= 0)
             {
-                (GetComponent<ParticleSystem>() as ParticleSystem).Stop(true);
+                GetComponent<ParticleSystem>().Stop(true);
                 CFX3_Demo_Translate c = gameObject.GetComponent<CFX3_Demo_Translate>();
                 if(c != null)
                     c.enabled = false;

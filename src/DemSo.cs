@@ -30,9 +30,9 @@ public class DemSo : MonoBehaviour {
 	void Update () {
 		if (time >= 0) {
 			if (!direction) {
-				scale -= Time.deltaTime*1;
+				scale -= Time.deltaTime;
 			} else {
-				scale += Time.deltaTime*1;
+				scale += Time.deltaTime;
 			}
 			// In the first half of each second the digit shrinks, in the second half it grows
 			// back.

@@ -160,95 +160,95 @@ public class LoadInfo : MonoBehaviour {
 			
 			// Each save replaces the stored value under its key, so a key written by several
 			// groups always holds the most recent value.
-			ES2.Save((int)MotoState.state_moto,"stateMoto?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.state_moto,"stateMoto?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			// Luu so coin
-			ES2.Save((int)MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			// Luu so dola
 
-			ES2.Save((int)MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
 			for(int i=0;i<6;i++)
 			{
-				ES2.Save((bool)MotoState.buyMoto[i],"buyMoto"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(MotoState.buyMoto[i],"buyMoto"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			}
 			break;
 		case 2:
-			ES2.Save((int)MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			// Luu so dola
 			
-			ES2.Save((int)MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.state_coldWeapon,"stateColdWeapon?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.state_coldWeapon,"stateColdWeapon?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.state_hotWeapon,"stateHotWeapon?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.state_hotWeapon,"stateHotWeapon?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.soluongkhien,"soluongkhien?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.soluongkhien,"soluongkhien?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.itemNitro,"itemNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.itemNitro,"itemNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.itemBlood,"itemBlood?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.itemBlood,"itemBlood?encrypt=true&password=PLACEHOLDER_PASSWORD");
 
 			for(int i=0;i<4;i++)
 			{
-				ES2.Save((bool)MotoState.buyColdWeapon[i],"buyColdWeapon"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(MotoState.buyColdWeapon[i],"buyColdWeapon"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			}
 			
 			for(int i=0;i<4;i++)
 			{
-				ES2.Save((bool)MotoState.buyHotWeapon[i],"buyHotWeapon"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(MotoState.buyHotWeapon[i],"buyHotWeapon"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			}
 			
 			break;
 		case 3:
 			
-			ES2.Save((int)MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
 
 			for(int i=0;i<7;i++)
 			{
-				ES2.Save ((int)MotoState.stateDistance[i],"stateQuest"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save (MotoState.stateDistance[i],"stateQuest"+i+"?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			}
 			break;
 		case 4: // Luu ket qua sau khi choi game over
-			ES2.Save((int)MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.soluongkhien,"soluongkhien?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.soluongkhien,"soluongkhien?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.itemNitro,"itemNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.itemNitro,"itemNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.itemBlood,"itemBlood?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.itemBlood,"itemBlood?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.check_sound,"checkSound?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.check_sound,"checkSound?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.check_vibrate,"checkVibrate?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.check_vibrate,"checkVibrate?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((float)MotoState.distance,"distance?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.distance,"distance?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.kill,"kill?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.kill,"kill?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.nitro,"nitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.nitro,"nitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.coin,"coin?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.coin,"coin?encrypt=true&password=PLACEHOLDER_PASSWORD");
 
-			ES2.Save((int)MotoState.highScore,"highScore?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.highScore,"highScore?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			break;
 		case 5:
 			
-			ES2.Save((bool)MotoState.check_sound,"checkSound?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.check_sound,"checkSound?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((bool)MotoState.check_vibrate,"checkVibrate?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.check_vibrate,"checkVibrate?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			break;
 		case 6:
 			
-			ES2.Save((int)MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.gold,"gold?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			
-			ES2.Save((int)MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.dola,"dola?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			break;
 		case 7:
-			ES2.Save((bool)MotoState.check_ads,"checkads?encrypt=true&password=PLACEHOLDER_PASSWORD");
+			ES2.Save(MotoState.check_ads,"checkads?encrypt=true&password=PLACEHOLDER_PASSWORD");
 			break;
 		// Achievement counters belong to no group here; Thongbao saves each one itself as its
 		// notice fires.

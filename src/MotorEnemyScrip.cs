@@ -225,7 +225,7 @@ public class MotorEnemyScrip : MonoBehaviour
 			// Bonus speed ramps up only while behind the target and not attacking, at
 			// speed_acceleration / time_acceleration per second; with the defaults that is 60 /
 			// 1.5 = 40 per second, reaching the cap of 60 after 1.5 seconds.
-			if (transform.position.z < ((Transform)mainTarget.GetComponent("Transform")).gameObject.transform.position.z && !isAttack)
+			if (transform.position.z < mainTarget.transform.position.z && !isAttack)
 			{
 				if (bonusSpeed < speed_acceleration)
 				{

@@ -178,10 +178,10 @@ public class MyCustomButtonVer5 : MonoBehaviour
 	
 	void Start ()
 	{
-		if(this.gameObject.name == "MusicButton"){
+		if(gameObject.name == "MusicButton"){
 			use = MotoState.check_sound;
 			}
-		if(this.gameObject.name == "SoundButton"){
+		if(gameObject.name == "SoundButton"){
 			use  = MotoState.check_vibrate;
 			}
 				

@@ -203,21 +203,21 @@ public class ShopControl : MonoBehaviour
 	void show_moto44 ()
 	{
 		if (moto4.transform.position.x >= 0) {
-			moto4.transform.position = new Vector4 (moto4.transform.position.x - Time.deltaTime * 10, 0, 0);
+			moto4.transform.position = new Vector3 (moto4.transform.position.x - Time.deltaTime * 10, 0, 0);
 		}
 	}
 
 	void show_moto55 ()
 	{
 		if (moto5.transform.position.x >= 0) {
-			moto5.transform.position = new Vector4 (moto5.transform.position.x - Time.deltaTime * 10, 0, 0);
+			moto5.transform.position = new Vector3 (moto5.transform.position.x - Time.deltaTime * 10, 0, 0);
 		}
 	}
 
 	void show_moto66 ()
 	{
 		if (moto6.transform.position.x >= 0) {
-			moto6.transform.position = new Vector4 (moto6.transform.position.x - Time.deltaTime * 10, 0, 0);
+			moto6.transform.position = new Vector3 (moto6.transform.position.x - Time.deltaTime * 10, 0, 0);
 		}
 	}
 
@@ -354,7 +354,7 @@ public class ShopControl : MonoBehaviour
 		}
 	}
 
-	//??nh d?ng ti?n
+	//Dinh dang tien
 	public string formatString (int numb)
 	{
 		string str = string.Empty + numb;

@@ -39,7 +39,7 @@ public class Thongbao : MonoBehaviour {
 			if (MotoState.distance >= distance [stateDistance]) {
 				GameObject.Find ("Thongbao").GetComponent<dfLabel>().Text = "Run "+distance [stateDistance]+" m";
 				stateDistance++;
-				ES2.Save((int)stateDistance,"achistateDistance?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(stateDistance,"achistateDistance?encrypt=true&password=PLACEHOLDER_PASSWORD");
 				hien=true;
 				// Setting x to -180 and timeDem to 0 restarts the slide even if an earlier notice
 				// is still showing. When several tables fire in one frame, the last text written
@@ -52,7 +52,7 @@ public class Thongbao : MonoBehaviour {
 			if (MotoState.kill >= kill [stateKill]) {
 				GameObject.Find ("Thongbao").GetComponent<dfLabel>().Text = "Kill "+kill [stateKill]+" motors";
 				stateKill++;
-				ES2.Save((int)stateKill,"achistateKill?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(stateKill,"achistateKill?encrypt=true&password=PLACEHOLDER_PASSWORD");
 				hien=true;
 				transform.gameObject.GetComponent<dfSprite>().RelativePosition=new Vector2(-180,transform.gameObject.GetComponent<dfSprite>().RelativePosition.y);
 				timeDem=0;
@@ -62,7 +62,7 @@ public class Thongbao : MonoBehaviour {
 			if (MotoState.nitro >= nitro [stateNitro]) {
 				GameObject.Find ("Thongbao").GetComponent<dfLabel>().Text = "Collect "+nitro [stateNitro]+" nitro";
 				stateNitro++;
-				ES2.Save((int)stateNitro,"achistateNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(stateNitro,"achistateNitro?encrypt=true&password=PLACEHOLDER_PASSWORD");
 				hien=true;
 				transform.gameObject.GetComponent<dfSprite>().RelativePosition=new Vector2(-180,transform.gameObject.GetComponent<dfSprite>().RelativePosition.y);
 				timeDem=0;
@@ -72,7 +72,7 @@ public class Thongbao : MonoBehaviour {
 			if (MotoState.coin >= coin [stateCoin]) {
 				GameObject.Find ("Thongbao").GetComponent<dfLabel>().Text = "Collect "+coin [stateCoin]+" coins";
 				stateCoin++;
-				ES2.Save((int)stateCoin,"achistateCoin?encrypt=true&password=PLACEHOLDER_PASSWORD");
+				ES2.Save(stateCoin,"achistateCoin?encrypt=true&password=PLACEHOLDER_PASSWORD");
 				hien=true;
 				transform.gameObject.GetComponent<dfSprite>().RelativePosition=new Vector2(-180,transform.gameObject.GetComponent<dfSprite>().RelativePosition.y);
 				timeDem=0;
