@@ -217,95 +217,95 @@ public class AchievementScrip : MonoBehaviour {
 		/// </summary>
 		private void CreatAchievement()
 		{
-				AchievementObject ob=new AchievementObject(1,"Runer","Run 1,000m",MotoState.distance,1000f,200,false);
+				AchievementObject ob=new AchievementObject(RUN,"Runer","Run 1,000m",MotoState.distance,1000f,200,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Fugitive","Run 3,000m",MotoState.distance,3000f,500,true);
+				ob=new AchievementObject(RUN,"Fugitive","Run 3,000m",MotoState.distance,3000f,500,true);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"5000 meters","Run 5,000m",MotoState.distance,5000f,900,false);
+				ob=new AchievementObject(RUN,"5000 meters","Run 5,000m",MotoState.distance,5000f,900,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Speed","Run 8,000m",MotoState.distance,8000f,1100,false);
+				ob=new AchievementObject(RUN,"Speed","Run 8,000m",MotoState.distance,8000f,1100,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"U.F.O","Run 12,000m",MotoState.distance,12000f,1200,false);
+				ob=new AchievementObject(RUN,"U.F.O","Run 12,000m",MotoState.distance,12000f,1200,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Ghost rider","Run 15,000m",MotoState.distance,15000f,2000,false);
+				ob=new AchievementObject(RUN,"Ghost rider","Run 15,000m",MotoState.distance,15000f,2000,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"King of speed","Run 20,000m",MotoState.distance,20000f,2500,false);
+				ob=new AchievementObject(RUN,"King of speed","Run 20,000m",MotoState.distance,20000f,2500,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Speedter","Run 25,000m",MotoState.distance,25000f,3000,false);
+				ob=new AchievementObject(RUN,"Speedter","Run 25,000m",MotoState.distance,25000f,3000,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(1,"Windwalk","Run 30,000m",MotoState.distance,30000f,3500,false);
+				ob=new AchievementObject(RUN,"Windwalk","Run 30,000m",MotoState.distance,30000f,3500,false);
 				listAchievement[0].Add(ob);
 				
-				ob=new AchievementObject(2,"Double kill","Kill 50 motors",MotoState.kill,50f,100,false);
+				ob=new AchievementObject(KILL,"Double kill","Kill 50 motors",MotoState.kill,50f,100,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(2,"Tripple kill","Kill 100 motors",MotoState.kill,100f,200,false);
+				ob=new AchievementObject(KILL,"Tripple kill","Kill 100 motors",MotoState.kill,100f,200,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(2,"Potential","Kill 200 motors",MotoState.kill,200f,1000,false);
+				ob=new AchievementObject(KILL,"Potential","Kill 200 motors",MotoState.kill,200f,1000,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(2,"Sparta","Kill 500 motors",MotoState.kill,500f,10000,false);
+				ob=new AchievementObject(KILL,"Sparta","Kill 500 motors",MotoState.kill,500f,10000,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(2,"Death","Kill 700 motors",MotoState.kill,700f,15000,false);
+				ob=new AchievementObject(KILL,"Death","Kill 700 motors",MotoState.kill,700f,15000,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(2,"King of road","Kill 1,000 motors",MotoState.kill,1000f,30000,false);
+				ob=new AchievementObject(KILL,"King of road","Kill 1,000 motors",MotoState.kill,1000f,30000,false);
 				listAchievement[1].Add(ob);
 				
-				ob=new AchievementObject(3,"Nitro 1st","Collect 50 nitro",MotoState.nitro,50f,100,false);
+				ob=new AchievementObject(NITRO,"Nitro 1st","Collect 50 nitro",MotoState.nitro,50f,100,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(3,"Collector","Collect 100 nitro",MotoState.nitro,100f,300,false);
+				ob=new AchievementObject(NITRO,"Collector","Collect 100 nitro",MotoState.nitro,100f,300,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(3,"Need nitro","Collect 300 nitro",MotoState.nitro,300f,500,false);
+				ob=new AchievementObject(NITRO,"Need nitro","Collect 300 nitro",MotoState.nitro,300f,500,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(3,"More nitro","Collect 500 nitro",MotoState.nitro,500f,1000,false);
+				ob=new AchievementObject(NITRO,"More nitro","Collect 500 nitro",MotoState.nitro,500f,1000,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(3,"Extra nitro","Collect 1,000 nitro",MotoState.nitro,1000f,1500,false);
+				ob=new AchievementObject(NITRO,"Extra nitro","Collect 1,000 nitro",MotoState.nitro,1000f,1500,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(3,"Experience","Collect 2,000 nitro",MotoState.nitro,2000f,5000,false);
+				ob=new AchievementObject(NITRO,"Experience","Collect 2,000 nitro",MotoState.nitro,2000f,5000,false);
 				listAchievement[2].Add(ob);
 				
-				ob=new AchievementObject(4,"First gold","Collect 100 coins",MotoState.coin,100f,500,false);
+				ob=new AchievementObject(COIN,"First gold","Collect 100 coins",MotoState.coin,100f,500,false);
 				listAchievement[3].Add(ob);
 				
-				ob=new AchievementObject(4,"Moneyed","Collect 200 coins",MotoState.coin,200f,1000,false);
+				ob=new AchievementObject(COIN,"Moneyed","Collect 200 coins",MotoState.coin,200f,1000,false);
 				listAchievement[3].Add(ob);
 				
-				ob=new AchievementObject(4,"bag gold","Collect 500 coins",MotoState.coin,500f,2000,false);
+				ob=new AchievementObject(COIN,"bag gold","Collect 500 coins",MotoState.coin,500f,2000,false);
 				listAchievement[3].Add(ob);
 				
-				ob=new AchievementObject(4,"Star","Collect 1,000 coins",MotoState.coin,1000f,3000,false);
+				ob=new AchievementObject(COIN,"Star","Collect 1,000 coins",MotoState.coin,1000f,3000,false);
 				listAchievement[3].Add(ob);
 				
-				ob=new AchievementObject(4,"Blue star","Collect 3,000 coins",MotoState.coin,3000f,4000,false);
+				ob=new AchievementObject(COIN,"Blue star","Collect 3,000 coins",MotoState.coin,3000f,4000,false);
 				listAchievement[3].Add(ob);
 				
-				ob=new AchievementObject(4,"Green star","Collect 5,000 coins",MotoState.coin,5000f,5000,false);
+				ob=new AchievementObject(COIN,"Green star","Collect 5,000 coins",MotoState.coin,5000f,5000,false);
 				listAchievement[3].Add(ob);
 				
 				// Each purchase track has a single tier, so one claim finishes it.
-				ob=new AchievementObject(5,"Revolting","Buy one cold weapon",0f,1f,1000,false);
+				ob=new AchievementObject(COLDWEAPON,"Revolting","Buy one cold weapon",0f,1f,1000,false);
 				listAchievement[4].Add(ob);
 				
-				ob=new AchievementObject(6,"Gun","Buy one gun",0f,1f,1000,false);
+				ob=new AchievementObject(HOTWEAPON,"Gun","Buy one gun",0f,1f,1000,false);
 				listAchievement[5].Add(ob);
 				
-				ob=new AchievementObject(7,"Motor","Buy one motor",0f,1f,5000,false);
+				ob=new AchievementObject(MOTOR,"Motor","Buy one motor",0f,1f,5000,false);
 				listAchievement[6].Add(ob);
 				
 				

@@ -2063,15 +2063,15 @@ public class BikeControler : MonoBehaviour
 
         if (transform.position.y > 0)
         {
-            transform.position = new Vector3(72, 1.6f, transform.position.z);
+            transform.position = new Vector3(race_center, 1.6f, transform.position.z);
         }
         else
         {
-            transform.position = new Vector3(72, 1.6f, transform.position.z + 100);
+            transform.position = new Vector3(race_center, 1.6f, transform.position.z + 100);
         }
 
 
-        Vector3 finalPos = new Vector3(72, transform.position.y + 6.5f, transform.position.z - 15);
+        Vector3 finalPos = new Vector3(race_center, transform.position.y + 6.5f, transform.position.z - 15);
 
 
         // This is a single Lerp step of 5 times the frame time, so it only nudges the bike part
