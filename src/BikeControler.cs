@@ -250,12 +250,12 @@ public class BikeControler : MonoBehaviour
 		// once, so the boost stops when the finger lifts.
 		if (down )
 		{
-			checkShoundNitro = true;
+			checkSoundNitro = true;
 			useNitro = true;
 		}
 		if (!down)
 		{
-			checkShoundNitro = false;
+			checkSoundNitro = false;
 			useNitro = false;
 			tangtoc = 3;
 		}
@@ -881,11 +881,11 @@ public class BikeControler : MonoBehaviour
 							if (nitroPercent > 5)
 							{
 								
-								if (MotoState.check_sound && checkShoundNitro)
+								if (MotoState.check_sound && checkSoundNitro)
 								{
 
 									GetComponent<AudioSource>().PlayOneShot(nitro);
-									checkShoundNitro = false;
+									checkSoundNitro = false;
 								}
 
 								if (bocdau == 0)
@@ -1252,13 +1252,13 @@ public class BikeControler : MonoBehaviour
 	/// <summary>
 	/// Pickups and face hazards are ignored once the game is over.
 	/// </summary>
-	void OnTriggerEnter(Collider coin)
+	void OnTriggerEnter(Collider other)
 	{
 		if (GameOverScrip.state != GameOverScrip.GAME_OVER)
 		{
 			
 			
-			if (coin.gameObject.tag == "dapmat")
+			if (other.gameObject.tag == "dapmat")
 			{
 				if (MotoState.check_vibrate)
 				{
@@ -1282,7 +1282,7 @@ public class BikeControler : MonoBehaviour
 				}
 
 			}
-			if (coin.gameObject.tag == ("coin"))
+			if (other.gameObject.tag == "coin")
 			{
 				GameObject.Find("CoinInfo").GetComponent<CoinInfo>().AddCoin();
 				if (MotoState.check_sound)
@@ -1290,11 +1290,11 @@ public class BikeControler : MonoBehaviour
 
 					GetComponent<AudioSource>().PlayOneShot(sound_item);
 				}
-				Destroy(coin.gameObject);
+				Destroy(other.gameObject);
 				time_antien = 0.8f;
 			}
 
-			if (coin.gameObject.tag == ("nitrodo"))
+			if (other.gameObject.tag == "nitrodo")
 			{
 				GameObject.Find("nitro").GetComponent<NitroBot>().AddNitro(true);
 				if (MotoState.check_sound)
@@ -1305,11 +1305,11 @@ public class BikeControler : MonoBehaviour
 				Quaternion target2 = Quaternion.Euler(0, 0, 0);
 				GameObject b = Instantiate(hieuuungannitrodo, positionEffectNitro.position,target2) as GameObject;
 				b.transform.parent = gameObject.transform;
-				Destroy(coin.gameObject);
+				Destroy(other.gameObject);
 				time_antien = 0.8f;
 
 			}
-			if (coin.gameObject.tag == ("nitroxanh"))
+			if (other.gameObject.tag == "nitroxanh")
 			{
 				GameObject.Find("nitro").GetComponent<NitroBot>().AddNitro(false);
 				if (MotoState.check_sound)
@@ -1321,10 +1321,10 @@ public class BikeControler : MonoBehaviour
 				Quaternion target2 = Quaternion.Euler(0, 0, 0);
 				GameObject b = Instantiate(hieuuungannitroxanh, positionEffectNitro.position, target2) as GameObject;
 				b.transform.parent = gameObject.transform;
-				Destroy(coin.gameObject);
+				Destroy(other.gameObject);
 				time_antien = 0.8f;
 			}
-			if (coin.gameObject.tag == ("sung"))
+			if (other.gameObject.tag == "sung")
 			{
                 if (!anitem)
                 {
@@ -1362,7 +1362,7 @@ public class BikeControler : MonoBehaviour
                     gayphai.SetActive(false);
                 }
 			}
-			if (coin.gameObject.tag == ("gay"))
+			if (other.gameObject.tag == "gay")
 			{
                 if (!anitem)
                 {
@@ -2155,14 +2155,14 @@ public class BikeControler : MonoBehaviour
 		}
     }
 
-	bool checkShoundNitro;
+	bool checkSoundNitro;
 	/// <summary>
 	/// For a UI button that sends separate pressed and released states, instead of OnButtonDown and
 	/// OnButtonUp.
 	/// </summary>
 	public void DownNitro(bool value)
 	{
-		checkShoundNitro = value;
+		checkSoundNitro = value;
 		useNitro = value;
 		down = value;
 	}

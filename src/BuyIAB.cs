@@ -5,25 +5,25 @@ using UnityEngine;
 /// </summary>
 public class BuyIAB : MonoBehaviour {
 
-    public void OnClick(dfControl controll,dfMouseEventArgs mouseeven)
+    public void OnClick(dfControl control,dfMouseEventArgs mouseEvent)
     {
-        if (controll.name == "Buy1")
+        if (control.name == "Buy1")
         {
             
 
         }
 
-        if (controll.name == "Buy2")
+        if (control.name == "Buy2")
         {
 
         }
 
-        if (controll.name == "Buy3")
+        if (control.name == "Buy3")
         {
            
         }
 
-        if (controll.name == "Buy4")
+        if (control.name == "Buy4")
         {
            
         }

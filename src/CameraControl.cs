@@ -123,28 +123,28 @@ public class CameraControl : MonoBehaviour {
 			time +=Time.deltaTime;
 			if (start == 1) {
 				// The angle is 60 radians, passed to Cos and Sin as is; it is not degrees.
-				float x = 60;
+				float angle = 60;
 				float r = 18;
 				
-				float tmp_x = r * Mathf.Cos(x) + position_x+3;
-				float tmp_y = r * Mathf.Sin(x) + moto.transform.position.z;
-				transform.position = new Vector3 (tmp_x, position_y, tmp_y);
+				float tmp_x = r * Mathf.Cos(angle) + position_x+3;
+				float tmp_z = r * Mathf.Sin(angle) + moto.transform.position.z;
+				transform.position = new Vector3 (tmp_x, position_y, tmp_z);
 				
 				transform.LookAt(moto.transform.position);
-				goc = x;
+				goc = angle;
 				
 				
 				// The camera holds the fixed orbit point for 2 s, then starts the sweep with time
 				// reset to 0.
 				if (time > 2 ) { start = 2; time = 0; }
 			} else if (start == 2) {
-				float x =0.4f * time + goc;
+				float angle =0.4f * time + goc;
 				float r = 18;
 				
-				float tmp_x = r * Mathf.Cos(x) + position_x+3;
+				float tmp_x = r * Mathf.Cos(angle) + position_x+3;
 				// The z term uses 0.55 while x uses 0.4, so the path is not a circle of radius 18.
-				float tmp_y = r * Mathf.Sin(0.55f * time + goc) + moto.transform.position.z;
-				transform.position = new Vector3 (tmp_x, position_y, tmp_y);
+				float tmp_z = r * Mathf.Sin(0.55f * time + goc) + moto.transform.position.z;
+				transform.position = new Vector3 (tmp_x, position_y, tmp_z);
 				transform.LookAt(moto.transform.position);
 				
 				if (time >= 3) {
@@ -163,8 +163,8 @@ public class CameraControl : MonoBehaviour {
 			} else if (bonus == 2) {
 				time += Time.deltaTime;
 				float x = Mathf.Sin (0.6f * time) + position_x;
-				float y = Mathf.Cos (0.6f * time) + moto.transform.position.z - 4.5f - target;
-				transform.position = new Vector3 (x, position_y + 11, y);
+				float z = Mathf.Cos (0.6f * time) + moto.transform.position.z - 4.5f - target;
+				transform.position = new Vector3 (x, position_y + 11, z);
 				transform.LookAt (moto.transform.position + new Vector3 (0, 0, 2));
 			} else if (bonus ==1) {
 				print ("10");

@@ -20,8 +20,8 @@ public class EventGUI : MonoBehaviour {
 
 	public void OnClick(dfControl control, dfMouseEventArgs mouseEvent) {
 		if (control.name == "ButtonPause") {
-			SoundClick sideEffects = (SoundClick)GameObject.Find("Camera").GetComponent("SoundClick");
-			sideEffects.play_click();
+			SoundClick soundClick = (SoundClick)GameObject.Find("Camera").GetComponent("SoundClick");
+			soundClick.play_click();
 			// PauseScrip.pauseState is set only when time is running during live play and this is
 			// not the first play.
 			if (Time.timeScale != 0 && GameOverScrip.state==GameOverScrip.GAME_PLAY && !MotoState.checkFirstPlay) {

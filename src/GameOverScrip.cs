@@ -100,19 +100,19 @@ public class GameOverScrip : MonoBehaviour {
 
    public string FormatString(int numb)
     {
-        string Default = string.Empty + numb;
+        string digits = string.Empty + numb;
         string result = string.Empty;
         int count = 0;
         // Walks the digits from the right, adding a comma after every third one except the
         // leftmost, then reverses the result; e.g. 1234567 builds "765,432,1" and returns
         // "1,234,567".
-        for (int i = Default.Length - 1; i >= 0; i--)
+        for (int i = digits.Length - 1; i >= 0; i--)
         {
             count++;
-            if (count % 3 == 0 && count != Default.Length)
-                result += Default[i] + ",";
+            if (count % 3 == 0 && count != digits.Length)
+                result += digits[i] + ",";
             else
-                result += Default[i];
+                result += digits[i];
         }
         string lastResult = string.Empty;
         for (int i = result.Length - 1; i >= 0; i--)

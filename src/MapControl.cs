@@ -3,7 +3,7 @@ using UnityEngine;
 public class MapControl : MonoBehaviour {
 	public GameObject map1, map2, map3, map4;
 	public GameObject nitrodo,nitroxanh,taxi,xebus,moto_enemy,inova,sung,gay ;
-	private float x,x_barrie ,x_nitro,x_sung,x_map1;
+	private float x_coin,x_barrie ,x_nitro,x_sung,x_map1;
 	public static int state_map =1;
 	public GameObject bg;
 	public Material bg_rung,bg_thanhpho,bg_samac, bg_bien;
@@ -12,7 +12,7 @@ public class MapControl : MonoBehaviour {
 	void Start () {
 		if (!MotoState.checkFirstPlay) {
 			x_barrie = 0;
-			x = -70;
+			x_coin = -70;
 			x_nitro = -70;
 			x_sung = -70;
 			x_map1 = 0;
@@ -56,11 +56,11 @@ public class MapControl : MonoBehaviour {
 
 		// Pickup spawning is skipped entirely on the first play.
 		if (!MotoState.checkFirstPlay) {
-			if (transform.position.z > x) {
+			if (transform.position.z > x_coin) {
 					creat_coin ();
 					// Each spawner advances its own threshold: coins every 1000, barriers every
 					// 800, nitro and weapons every 1200 units.
-					x = x + 1000;
+					x_coin = x_coin + 1000;
 			}
 			if (transform.position.z > x_barrie) {
 					creat_barrie ();

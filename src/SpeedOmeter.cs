@@ -79,21 +79,21 @@ public class SpeedOmeter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		int temp1;
+		int speed;
 		// Shows the larger of velocity and force, but at 230 or below the real velocity always
 		// wins.
 		if(moto.GetComponent<Rigidbody>().velocity.z+1 > moto.GetComponent<BikeControler>().GetForce().z){
-			temp1 = (int)moto.GetComponent<Rigidbody>().velocity.z;
+			speed = (int)moto.GetComponent<Rigidbody>().velocity.z;
 		}else{
-			temp1 = (int)moto.GetComponent<BikeControler>().GetForce().z;
+			speed = (int)moto.GetComponent<BikeControler>().GetForce().z;
 		}
 		
 		if(moto.GetComponent<Rigidbody>().velocity.z <= 230f){
-			temp1 = (int)moto.GetComponent<Rigidbody>().velocity.z;
+			speed = (int)moto.GetComponent<Rigidbody>().velocity.z;
 		}
 
-		// Displayed speed is 1.5 times temp1, e.g. 100 shows as 150.
-		met.Text = (int)(temp1*1.5f)+string.Empty;
+		// Displayed speed is 1.5 times speed, e.g. 100 shows as 150.
+		met.Text = (int)(speed*1.5f)+string.Empty;
 
 		if(GameOverScrip.state != GameOverScrip.GAME_OVER){
 			// The needle sweeps 0 to 160 degrees over 0 to speedMax. After game over it falls back

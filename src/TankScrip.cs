@@ -72,8 +72,8 @@ public class TankScrip : MonoBehaviour {
 			hp = hp - MotoState.damesung[MotoState.state_hotWeapon - 1];
 			
 			if (hp > 0) {
-				GameObject die = Instantiate (hieuungno, explosionPos, transform.rotation) as GameObject;
-				die.transform.parent = gameObject.transform;
+				GameObject effect = Instantiate (hieuungno, explosionPos, transform.rotation) as GameObject;
+				effect.transform.parent = gameObject.transform;
 			} else {
 				Instantiate(explosion,explosionPos,transform.rotation);
 				GameObject.Find("Motorcycle").GetComponent<BikeControler>().oto_no();

@@ -255,17 +255,17 @@ public class TaxiScrip : MonoBehaviour {
 
 	void OnTriggerEnter(Collider hit){
 		if(hit.gameObject.tag == "bullet"){
-			Vector3 explosionposition1 = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
+			Vector3 explosionposition = new Vector3(this.transform.position.x,this.transform.position.y,this.transform.position.z);
 			Destroy(hit.gameObject);
 			
 			// state_hotWeapon is used 1-based, so it must be at least 1 to index damesung.
 			hp = hp - MotoState.damesung[MotoState.state_hotWeapon-1];
 			if(hp>0){
 				// The hit effect is parented to the car so that it travels with it.
-				GameObject ob = Instantiate(hieuungno, explosionposition1, transform.rotation);
+				GameObject ob = Instantiate(hieuungno, explosionposition, transform.rotation);
 				ob.transform.parent = this.gameObject.transform;
 			}else{
-				Instantiate(explosion,explosionposition1,transform.rotation);
+				Instantiate(explosion,explosionposition,transform.rotation);
 				((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).oto_no();
 				((CoinInfo)GameObject.Find("CoinInfo").GetComponent("CoinInfo")).AddHit();
 				Destroy(this.gameObject);
