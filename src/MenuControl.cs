@@ -23,8 +23,7 @@ public class MenuControl : MonoBehaviour
  	void Awake ()
  	{
 		Screen.SetResolution(480, 800, true);
-		// -1 is the value of SleepTimeout.NeverSleep, which keeps the screen on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 

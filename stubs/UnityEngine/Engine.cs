@@ -1,5 +1,5 @@
-// Stand-in for Unity's static services (UnityEngine): Time, Application, Screen, Handheld, Debug
-// and Input, and the driver through which the host and tests run the engine.
+// Stand-in for Unity's static services (UnityEngine): Time, Application, Screen, SleepTimeout,
+// Handheld, Debug and Input, and the driver through which the host and tests run the engine.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,6 +49,11 @@ namespace UnityEngine
 		public static int height { get; private set; } = 800;
 		public static int sleepTimeout { get; set; }
 		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class Handheld
