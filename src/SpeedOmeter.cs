@@ -92,7 +92,7 @@ public class SpeedOmeter : MonoBehaviour {
 			speed = (int)moto.GetComponent<Rigidbody>().velocity.z;
 		}
 
-		// Displayed speed is 1.5 times speed, e.g. 100 shows as 150.
+		// The shown speed is 1.5 times the measured one, e.g. 100 shows as 150.
 		met.Text = (int)(speed*1.5f)+string.Empty;
 
 		if(GameOverScrip.state != GameOverScrip.GAME_OVER){
